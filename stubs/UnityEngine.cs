@@ -25,7 +25,11 @@ public static class Engine
     public static void Frame(float deltaTime)
     {
         time += deltaTime;
-        scene.RemoveAll(o => doomed.Exists(d => d.obj == o && d.at <= time));
+        foreach (var d in doomed.FindAll(d => d.at <= time))
+        {
+            doomed.Remove(d);
+            scene.Remove(d.obj);
+        }
         foreach (var r in routines.FindAll(r => r.at <= time))
         {
             if (routines.Remove(r))

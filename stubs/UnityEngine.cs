@@ -29,6 +29,7 @@ public static class Engine
         {
             doomed.Remove(d);
             scene.Remove(d.obj);
+            started.ExceptWith(d.obj.components.OfType<MonoBehaviour>());
         }
         foreach (var r in routines.FindAll(r => r.at <= time))
         {

@@ -100,16 +100,16 @@ public class DummyScript : MonoBehaviour
         if(Input.GetKeyDown(KeyCode.V)){SpawnSoundMaker("B" + (currentOctave + 1).ToString());keyB5.Flash();}
         // B reaches two octaves up: at the maximum octave 5 it asks for "C7".
         if(Input.GetKeyDown(KeyCode.B)){SpawnSoundMaker("C" + (currentOctave + 2).ToString());keyC6.Flash();}
-        // Sharps are fixed names that ignore currentOctave and flash no key.
-        if(Input.GetKeyDown(KeyCode.Y)){SpawnSoundMaker("C4#");}
-        if(Input.GetKeyDown(KeyCode.U)){SpawnSoundMaker("D4#");}
-        if(Input.GetKeyDown(KeyCode.I)){SpawnSoundMaker("F4#");}
-        if(Input.GetKeyDown(KeyCode.O)){SpawnSoundMaker("G4#");}
-        if(Input.GetKeyDown(KeyCode.P)){SpawnSoundMaker("A4#");}
-        if(Input.GetKeyDown(KeyCode.H)){SpawnSoundMaker("C5#");}
-        if(Input.GetKeyDown(KeyCode.J)){SpawnSoundMaker("D5#");}
-        if(Input.GetKeyDown(KeyCode.K)){SpawnSoundMaker("F5#");}
-        if(Input.GetKeyDown(KeyCode.L)){SpawnSoundMaker("G5#");}
-        if(Input.GetKeyDown(KeyCode.Semicolon)){SpawnSoundMaker("A5#");}
+        // Sharps follow currentOctave like the naturals around them, and flash no key.
+        if(Input.GetKeyDown(KeyCode.Y)){SpawnSoundMaker("C" + currentOctave.ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.U)){SpawnSoundMaker("D" + currentOctave.ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.I)){SpawnSoundMaker("F" + currentOctave.ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.O)){SpawnSoundMaker("G" + currentOctave.ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.P)){SpawnSoundMaker("A" + currentOctave.ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.H)){SpawnSoundMaker("C" + (currentOctave + 1).ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.J)){SpawnSoundMaker("D" + (currentOctave + 1).ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.K)){SpawnSoundMaker("F" + (currentOctave + 1).ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.L)){SpawnSoundMaker("G" + (currentOctave + 1).ToString() + "#");}
+        if(Input.GetKeyDown(KeyCode.Semicolon)){SpawnSoundMaker("A" + (currentOctave + 1).ToString() + "#");}
     }
 }

@@ -22,7 +22,7 @@ public class PianoTests
     [Fact]
     public void KeysPlayNotesThatGoWhenTheirClipEnds()
     {
-        Assert.EndsWith("playing: C4@1 C6@1 C4#@1", Run("q", "b", "up", "y"));
+        Assert.EndsWith("playing: C4@1 C6@1 C5#@1", Run("q", "b", "up", "y"));
         Assert.EndsWith("playing: ", Run("wait 1"));
         Assert.DoesNotContain(Engine.scene, o => o.GetComponent<AudioSource>() != null);
     }
